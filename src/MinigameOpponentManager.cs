@@ -464,14 +464,12 @@ public class MinigameOpponentManager : MonoBehaviour
         DataStorage.opponentDragonPowerPoints = UnityEngine.Random.Range(DataStorage.powerExp - Mathf.RoundToInt((DataStorage.powerExp / 10)), DataStorage.powerExp + Mathf.RoundToInt((DataStorage.powerExp / 75)));
         DataStorage.opponentDragonRunPoints = UnityEngine.Random.Range(DataStorage.runExp - Mathf.RoundToInt((DataStorage.runExp / 10)), DataStorage.runExp + Mathf.RoundToInt((DataStorage.runExp / 75)));
 
-
+        DataStorage.opponentDragonForDuelAvailableDuelMoves.Clear();
         for (int i = 0; i < 20; i++)
         {
             // Range(0, 101) yields 0 to 100; values 36 to 100 pass, which is 65 of 101 outcomes.
             if (UnityEngine.Random.Range(0, 101) > 35)
             {
-                // Moves are added without clearing the list first, so repeated calls keep adding
-                // entries.
                 DataStorage.opponentDragonForDuelAvailableDuelMoves.Add(i);
             }
         }

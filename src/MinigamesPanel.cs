@@ -248,9 +248,8 @@ public class MinigamesPanel : MonoBehaviour
 
     public void CancelLoadingDragonsForMinigames()
     {
-        // Cancels only the delayed MinigameDataLoaded call. The VerifyOpponentsLoadedData polling
-        // is not cancelled here.
-        CancelInvoke("MinigameDataLoaded");
+        // Cancels every pending call of this panel, the VerifyOpponentsLoadedData polling included.
+        CancelInvoke();
         DatabaseManager.cancelLoadDragonsFrorMinigames = true;
         minigameOpponentsManager.CancelLoadingDragonsForMinigame();
     }
@@ -269,7 +268,7 @@ public class MinigamesPanel : MonoBehaviour
         DataStorage.availableDragonsForDuelID.Clear();
         DatabaseManager.loadAllDragonsInfo = true;
         Invoke("GetRandomDragonsToPlay", 1.2f);
-        Invoke("MinigameDataLoaded", 1.6f);
+        Invoke("VerifyGameDataLoaded", 1.6f);
         selectedMinigamePanel.SetActive(true);
         errorLoadingOpponentsPanel.SetActive(false);
         loadingOpponentsTextDescription.text = "<color=#FF0000FF>Loading opponents 2, please wait.</color>";
