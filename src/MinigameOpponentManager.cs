@@ -464,6 +464,7 @@ public class MinigameOpponentManager : MonoBehaviour
         DataStorage.opponentDragonPowerPoints = UnityEngine.Random.Range(DataStorage.powerExp - Mathf.RoundToInt((DataStorage.powerExp / 10)), DataStorage.powerExp + Mathf.RoundToInt((DataStorage.powerExp / 75)));
         DataStorage.opponentDragonRunPoints = UnityEngine.Random.Range(DataStorage.runExp - Mathf.RoundToInt((DataStorage.runExp / 10)), DataStorage.runExp + Mathf.RoundToInt((DataStorage.runExp / 75)));
 
+
         DataStorage.opponentDragonForDuelAvailableDuelMoves.Clear();
         for (int i = 0; i < 20; i++)
         {
