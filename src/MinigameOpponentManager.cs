@@ -77,9 +77,9 @@ public class MinigameOpponentManager : MonoBehaviour
     {
         Debug.Log("Get random dragons to play : amount " + DataStorage.dragonsSimilarStageDatabaseID.Count);
 
-        // Five is the number of opponent slots; with fewer, the draw below would run out of
-        // candidates.
-        if (DataStorage.dragonsSimilarStageDatabaseID.Count < 5)
+        // Five is the number of opponent slots; with fewer dragons other than the player, the draw
+        // below would run out of candidates.
+        if (DataStorage.dragonsSimilarStageDatabaseID.FindAll(id => id != DataStorage.userID).Count < 5)
         {
             DatabaseManager.isReloadingData = true;
             Debug.LogError("Error, dragons for minigames not ready");
