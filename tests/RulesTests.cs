@@ -17,6 +17,11 @@ public class RulesTests
         Assert.Equal(stand, DataStorage.dragonsForMinigamesDatabaseID[2]);
         Assert.Equal(DataStorage.dragonsSimilarStageDatabaseID.Skip(1).OrderBy(id => id),
             new[] { 0, 1, 3, 4, 5 }.Select(slot => DataStorage.dragonsForMinigamesDatabaseID[slot]).OrderBy(id => id));
+
+        // Five entries with the player among them leave four candidates: a reload is asked for instead.
+        DataStorage.dragonsSimilarStageDatabaseID.RemoveAt(5);
+        scene.opponentManager.GetRandomDragonsToPlay();
+        Assert.True(DatabaseManager.loadAllDragonsInfo);
     }
 
     [Fact]
