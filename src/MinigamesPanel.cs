@@ -65,10 +65,9 @@ public class MinigamesPanel : MonoBehaviour
             {
                 GetRandomDragonForDuel();
                 loadingDuelOpponentStatusTxt.text = "<color=#FF0000FF>Loading opponent, please wait.</color>";
-                int rand0To5;
                 // Range(0, 6) gives 0 to 5, so the default case is never reached.
-                rand0To5 = UnityEngine.Random.Range(0, 6);
-                switch (rand0To5)
+                int tipIndex = UnityEngine.Random.Range(0, 6);
+                switch (tipIndex)
                 {
                     case 0:
                         duelTipsTxt.text = "- New attacks can be unlocked on higher levels.";
@@ -106,10 +105,9 @@ public class MinigamesPanel : MonoBehaviour
             playMinigameButton.interactable = false;
             duelMinigameSelectedPanel.SetActive(false);
             selectedMinigamePanel.SetActive(true);
-            int rand0To5;
             // Range(0, 5) covers cases 0 to 4 only.
-            rand0To5 = Random.Range(0, 5);
-            switch (rand0To5)
+            int tipIndex = Random.Range(0, 5);
+            switch (tipIndex)
             {
                 case 0:
                     minigameTipsTxt = "- Some items give your dragon an special boost on minigames.";
