@@ -410,7 +410,7 @@ public class MinigameOpponentManager : MonoBehaviour
 
         // The range runs from 10% below the player's stamina to about 1.3% above, using integer
         // division. For stamina 150 this is Range(135, 152), giving 135 to 151.
-        DataStorage.dragonsForMinigamesStamina[id] = UnityEngine.Random.Range(DataStorage.dragonStamina - Mathf.RoundToInt((DataStorage.dragonStamina / 10)), DataStorage.dragonStamina + Mathf.RoundToInt((DataStorage.dragonStamina / 75)));
+        DataStorage.dragonsForMinigamesStamina[id] = UnityEngine.Random.Range(DataStorage.dragonStamina - Mathf.RoundToInt(DataStorage.dragonStamina / 10), DataStorage.dragonStamina + Mathf.RoundToInt(DataStorage.dragonStamina / 75));
         // Any result of 30 or below becomes 35, so weak players still face opponents with at least
         // 35 stamina.
         if (DataStorage.dragonsForMinigamesStamina[id] <= 30)
@@ -443,7 +443,7 @@ public class MinigameOpponentManager : MonoBehaviour
 
         // Uses the same -10%/+1.3% window as stamina. For 1000 experience this is Range(900,
         // 1013); the minimum is 50.
-        DataStorage.dragonsForMinigamesTotalExp[id] = UnityEngine.Random.Range(DataStorage.totalExp - Mathf.RoundToInt((DataStorage.totalExp / 10)), DataStorage.totalExp + Mathf.RoundToInt((DataStorage.totalExp / 75)));
+        DataStorage.dragonsForMinigamesTotalExp[id] = UnityEngine.Random.Range(DataStorage.totalExp - Mathf.RoundToInt(DataStorage.totalExp / 10), DataStorage.totalExp + Mathf.RoundToInt(DataStorage.totalExp / 75));
         if (DataStorage.dragonsForMinigamesTotalExp[id] < 50)
         {
             DataStorage.dragonsForMinigamesTotalExp[id] = 50;
@@ -460,9 +460,9 @@ public class MinigameOpponentManager : MonoBehaviour
     {
         Debug.Log("Generate Random Duel Moves");
         generateInfoForDuelOpponent = false;
-        DataStorage.opponentDragonHealthPoints = UnityEngine.Random.Range(DataStorage.dragonHealth - Mathf.RoundToInt((DataStorage.dragonHealth / 10)), DataStorage.dragonHealth + Mathf.RoundToInt((DataStorage.dragonHealth / 75)));
-        DataStorage.opponentDragonPowerPoints = UnityEngine.Random.Range(DataStorage.powerExp - Mathf.RoundToInt((DataStorage.powerExp / 10)), DataStorage.powerExp + Mathf.RoundToInt((DataStorage.powerExp / 75)));
-        DataStorage.opponentDragonRunPoints = UnityEngine.Random.Range(DataStorage.runExp - Mathf.RoundToInt((DataStorage.runExp / 10)), DataStorage.runExp + Mathf.RoundToInt((DataStorage.runExp / 75)));
+        DataStorage.opponentDragonHealthPoints = UnityEngine.Random.Range(DataStorage.dragonHealth - Mathf.RoundToInt(DataStorage.dragonHealth / 10), DataStorage.dragonHealth + Mathf.RoundToInt(DataStorage.dragonHealth / 75));
+        DataStorage.opponentDragonPowerPoints = UnityEngine.Random.Range(DataStorage.powerExp - Mathf.RoundToInt(DataStorage.powerExp / 10), DataStorage.powerExp + Mathf.RoundToInt(DataStorage.powerExp / 75));
+        DataStorage.opponentDragonRunPoints = UnityEngine.Random.Range(DataStorage.runExp - Mathf.RoundToInt(DataStorage.runExp / 10), DataStorage.runExp + Mathf.RoundToInt(DataStorage.runExp / 75));
 
 
         DataStorage.opponentDragonForDuelAvailableDuelMoves.Clear();
