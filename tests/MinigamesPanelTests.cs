@@ -6,7 +6,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of the minigame selection screen.</summary>
+/// <summary>What the minigame selection screen does, through the scene.</summary>
 public class MinigamesPanelTests
 {
     [Fact]

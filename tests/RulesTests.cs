@@ -1,7 +1,7 @@
 using System.Linq;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>The rules behind the screen: the draw, generated opponents, record texts and the stage filter.</summary>
 public class RulesTests
 {
     [Fact]
